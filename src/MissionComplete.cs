@@ -1,0 +1,33 @@
+using UnityEngine;
+
+/// <summary>
+/// Finish zone: a level counts as won only after the player has entered this trigger and then come
+/// to a stop.
+/// </summary>
+public class MissionComplete : MonoBehaviour {
+
+	private bool onCollisionEnter;
+
+	// Use this for initialization
+	void Start () {
+		onCollisionEnter = false;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	public bool CheckGameWin(float mySpeed){
+		// Entry alone is not enough; the speed must have fallen to 0 or below.
+		if (onCollisionEnter && mySpeed <= 0) {
+			return true;
+				}else{
+		return false;
+				}
+		}
+
+	void OnTriggerEnter(){
+		onCollisionEnter = true;
+	}
+}
