@@ -65,8 +65,8 @@ public static class Program {
 				Console.WriteLine ("unknown command or object: " + line);
 				break;
 			}
-		} catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException) {
-			Console.WriteLine ("cannot do: " + line);
+		} catch (Exception e) {
+			Console.WriteLine ("cannot do: " + line + " (" + e.Message + ")");
 		}
 	}
 
