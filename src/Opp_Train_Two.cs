@@ -35,7 +35,7 @@ public class Opp_Train_Two : MonoBehaviour {
 		case 3:
 		case 10:
 			// The switch only ever sets the run flag, so once started the train keeps running
-			// until a collision clears it.
+			// until a collision stops this script.
 			if (SplineTool.FollowSpline._currPoint >= 56) {
 				Opp_Train_Run = true;
 			}
@@ -91,6 +91,7 @@ public class Opp_Train_Two : MonoBehaviour {
 	public void OnCollisionEnter(Collision col){
 		speed = 0;
 		Opp_Train_Run = false;
+		enabled = false; // else Update sets the run flag again
 		// Hitting anything also stops the player's train and zeroes its speed slider.
 		my_Player.playerMove.speed = 0;
 		my_Player.mSlider1.value = 0; //Speed_Controller_Slider

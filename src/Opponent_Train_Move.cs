@@ -99,6 +99,7 @@ public class Opponent_Train_Move : MonoBehaviour {
 	public void OnCollisionEnter(Collision col){
 		speed = 0;
 		Opp_Train_Run = false;
+		enabled = false; // else Update sets the run flag again
 		my_Player.playerMove.speed = 0;
 		my_Player.mSlider1.value = 0;
 	}

@@ -23,12 +23,17 @@ public class ReadTextExit : MonoBehaviour {
 			splitString = data.Split('&');
 			StartCoroutine(LoadImageFromURL(splitString[0]));
 		}
+		w.Dispose();
 	}
 	
 	IEnumerator LoadImageFromURL(string url){
 		using(WWW www = new WWW(url)) {
 			yield return www;
 			Debug.Log(www.text);
+			// A failed download leaves mImg null, so clicks use the offline link.
+			if (www.error != null) {
+				yield break;
+			}
 			// The texture fills the sprite whole, with its origin at the lower-left corner.
 			mImg = Sprite.Create(www.texture,new Rect(0,0,www.texture.width,www.texture.height),new Vector2(0,0));
 		}

@@ -32,11 +32,12 @@ namespace UnityEngine
 			Input.down = key;
 		}
 
-		// One frame: Start where due, Update, coroutines, LateUpdate, then a requested scene load.
+		// One frame of the enabled scripts: Start where due, Update, coroutines, LateUpdate, then a
+		// requested scene load.
 		public static void Frame (float deltaTime)
 		{
 			Time.deltaTime = deltaTime;
-			var live = objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components).OfType<MonoBehaviour> ().ToArray ();
+			var live = objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components).OfType<MonoBehaviour> ().Where (b => b.enabled).ToArray ();
 			foreach (var b in live)
 				if (!b.started && b.gameObject.activeInHierarchy) {
 					b.started = true;
