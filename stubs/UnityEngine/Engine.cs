@@ -32,8 +32,8 @@ namespace UnityEngine
 			Input.down = key;
 		}
 
-		// One frame of the enabled scripts: Start where due, Update, coroutines, LateUpdate, then a
-		// requested scene load.
+		// One frame: Start where due, Update, coroutines, LateUpdate, then a requested scene load.
+		// Start, Update and LateUpdate reach enabled scripts only; coroutines run on.
 		public static void Frame (float deltaTime)
 		{
 			Time.deltaTime = deltaTime;
