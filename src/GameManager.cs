@@ -148,7 +148,7 @@ public class GameManager : MonoBehaviour {
 	/// does nothing.
 	/// </summary>
 	public void BackButton(){
-		if (Constant.GameScreen != 0) {
+		if (Constant.GameScreen != Constant.SPLASH_SCENE) {
 			Constant.GameScreen--;
 				}
 	}

@@ -29,7 +29,6 @@ public class GameOver : MonoBehaviour {
 	}
 
 	public void MenuClickButton(){
-			// 2 is the level select index.
-			Constant.GameScreen = 2;
+			Constant.GameScreen = Constant.LEVEL_SCENE;
 		}
 }
