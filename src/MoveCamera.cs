@@ -72,8 +72,7 @@ public class MoveCamera : MonoBehaviour {
 		if (Smooth) {
 				// Lerp with a fixed 0.125 covers an eighth of the remaining gap each frame, so the
 				// move slows as it nears the target.
-				Vector3 smoothPositin = Vector3.Lerp (transform.position, desirePosition, SmoothSpeed);
-				transform.position = smoothPositin;
+				transform.position = Vector3.Lerp (transform.position, desirePosition, SmoothSpeed);
 		}
 
 		// The counter grows by 2 per frame, so each camera holds for about 50 frames: camera 0 up

@@ -90,8 +90,7 @@ public class Opponent_Train_Move : MonoBehaviour {
 
 	//path move
 	public void Move (){
-		Vector3 target = waypoints [num].transform.position;
-		gameObject.transform.LookAt (target);
+		gameObject.transform.LookAt (waypoints [num].transform.position);
 		gameObject.transform.position += gameObject.transform.forward * speed * Time.deltaTime;
 	}
 

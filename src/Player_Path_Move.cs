@@ -168,8 +168,7 @@ public class Player_Path_Move : MonoBehaviour {
 				Game_Start = false;
 				//unlock the next level
 				if (PlayerPrefs.GetInt ("Open") <= PlayerPrefs.GetInt ("CurrentLevel")) {
-					int nextLevel = PlayerPrefs.GetInt ("CurrentLevel") + 1;
-					PlayerPrefs.SetInt ("Open", nextLevel);
+					PlayerPrefs.SetInt ("Open", PlayerPrefs.GetInt ("CurrentLevel") + 1);
 					mInterstital.ShowInterstitial ();
 				}
 			}

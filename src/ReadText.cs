@@ -21,8 +21,7 @@ public class ReadText : MonoBehaviour {
 		if (w.error != null) {
 			Debug.Log("Error .. " + w.error);
 		} else {
-			string data = w.text;
-			splitString = data.Split('&');
+			splitString = w.text.Split('&');
 			StartCoroutine(LoadImageFromURL(splitString[0]));
 		}
 		w.Dispose();

@@ -19,8 +19,7 @@ public class ReadTextExit : MonoBehaviour {
 		if (w.error != null) {
 			Debug.Log("Error .. " + w.error);
 		} else {
-			string data = w.text;
-			splitString = data.Split('&');
+			splitString = w.text.Split('&');
 			StartCoroutine(LoadImageFromURL(splitString[0]));
 		}
 		w.Dispose();
