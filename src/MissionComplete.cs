@@ -6,11 +6,11 @@ using UnityEngine;
 /// </summary>
 public class MissionComplete : MonoBehaviour {
 
-	private bool onCollisionEnter;
+	private bool hasEntered;
 
 	// Use this for initialization
 	void Start () {
-		onCollisionEnter = false;
+		hasEntered = false;
 	}
 	
 	// Update is called once per frame
@@ -20,7 +20,7 @@ public class MissionComplete : MonoBehaviour {
 
 	public bool CheckGameWin(float mySpeed){
 		// Entry alone is not enough; the speed must have fallen to 0 or below.
-		if (onCollisionEnter && mySpeed <= 0) {
+		if (hasEntered && mySpeed <= 0) {
 			return true;
 				}else{
 		return false;
@@ -28,6 +28,6 @@ public class MissionComplete : MonoBehaviour {
 		}
 
 	void OnTriggerEnter(){
-		onCollisionEnter = true;
+		hasEntered = true;
 	}
 }

@@ -10,7 +10,7 @@ public class MoveCamera : MonoBehaviour {
 	Vector3 offset;
 	private bool Smooth;
 	private float SmoothSpeed = 0.125f;
-	int Camera_CountDown;
+	int Camera_Counter;
 	bool OneTimeCall;
 	public Camera[] camera;
 	Vector3 desirePosition;
@@ -77,17 +77,17 @@ public class MoveCamera : MonoBehaviour {
 
 		// The counter grows by 2 per frame, so each camera holds for about 50 frames: camera 0 up
 		// to 100, camera 1 up to 200, then camera 2.
-		if (Camera_CountDown > 0 && Camera_CountDown <= 100) {
+		if (Camera_Counter > 0 && Camera_Counter <= 100) {
 						camera [0].enabled = true;
 						camera [1].enabled = false;		
 						 camera [2].enabled = false;
 				} 
-		if(Camera_CountDown > 100  && Camera_CountDown <= 200) {
+		if(Camera_Counter > 100  && Camera_Counter <= 200) {
 			camera[0].enabled = false;
 			camera[1].enabled = true;		
 			camera[2].enabled = false;
 				}
-		if(Camera_CountDown > 200) {
+		if(Camera_Counter > 200) {
 			camera[0].enabled = false;
 			camera[1].enabled = false;		
 			camera[2].enabled = true;
@@ -95,14 +95,14 @@ public class MoveCamera : MonoBehaviour {
 
 		// Easing starts once, soon after camera 2 takes over, and stops past 300, about 44 frames
 		// later.
-		if(Camera_CountDown > 212 && OneTimeCall == false){
+		if(Camera_Counter > 212 && OneTimeCall == false){
 			Smooth = true;
 			OneTimeCall = true;
 				}
 
-		if (Camera_CountDown > 300) {
+		if (Camera_Counter > 300) {
 						Smooth = false;
 				}
-		Camera_CountDown+= 2;
+		Camera_Counter+= 2;
 		}
 }
