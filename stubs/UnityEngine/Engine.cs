@@ -37,21 +37,21 @@ namespace UnityEngine
 		public static void Frame (float deltaTime)
 		{
 			Time.deltaTime = deltaTime;
-			var live = objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components).OfType<MonoBehaviour> ().Where (b => b.enabled).ToArray ();
+			var live = objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components).OfType<MonoBehaviour> ().ToArray ();
 			foreach (var b in live)
-				if (!b.started && b.gameObject.activeInHierarchy) {
+				if (!b.started && b.enabled && b.gameObject.activeInHierarchy) {
 					b.started = true;
 					if (Call (b, "Start", null, out object r) && r is IEnumerator e)
 						b.StartCoroutine (e);
 				}
 			foreach (var b in live)
-				if (b.started && b.gameObject.activeInHierarchy)
+				if (b.started && b.enabled && b.gameObject.activeInHierarchy)
 					Call (b, "Update", null, out _);
 			foreach (var c in coroutines.ToArray ())
 				if (!c.MoveNext ())
 					coroutines.Remove (c);
 			foreach (var b in live)
-				if (b.started && b.gameObject.activeInHierarchy)
+				if (b.started && b.enabled && b.gameObject.activeInHierarchy)
 					Call (b, "LateUpdate", null, out _);
 			Input.down = null;
 			if (Application.level != null) {
